@@ -1,0 +1,21 @@
+/*
+ * Keeps a single Music-tagged object alive across scene loads, destroying this copy when another
+ * already exists.
+ */
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class dontDestroy : MonoBehaviour
+{
+   void Awake () {
+    
+     GameObject[] WD = GameObject.FindGameObjectsWithTag ("Music");
+
+         if (WD.Length > 1) {
+             Destroy (gameObject);
+         }
+         DontDestroyOnLoad (gameObject);
+     }
+}
