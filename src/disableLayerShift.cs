@@ -16,7 +16,7 @@ public class disableLayerShift : MonoBehaviour
     public ParticleSystem particle;
     public AudioSource pickup;
     
-    void start()
+    void Start()
     {
         pickup = GetComponent<AudioSource>();
 

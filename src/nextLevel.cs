@@ -17,7 +17,7 @@ public class nextLevel : MonoBehaviour
     public AudioSource finishSound;
 
     public int waittime = 4;
-    void start()
+    void Start()
     {
         finishSound = GetComponent<AudioSource>();
     }

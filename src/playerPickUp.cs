@@ -12,7 +12,7 @@ public class playerPickUp : MonoBehaviour
     public Collider win;
     public ParticleSystem particle;
     public AudioSource pickup;
-    void start()
+    void Start()
     {
         pickup = GetComponent<AudioSource>();
 
