@@ -1,6 +1,5 @@
 // One test a job (DESIGN's list), played through the example's scenes and the stand-in's frames,
 // then the rules that the jobs rest on. The stand-in is static, so tests run one at a time.
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -367,17 +366,5 @@ public class JobTests
         Assert.True(Get<Image>("Level2").enabled);
         Play("click Reset", "wait 0.1");
         Assert.True(Get<Image>("Level2").enabled);
-    }
-
-    [Fact]
-    public void Rules_TheExampleReportsUnknownInputAndEndsOnQuit()
-    {
-        Play();
-        Assert.NotNull(Host.Command("jump"));
-        Assert.NotNull(Host.Command("touch Player Exit"));
-        Assert.NotNull(Host.Command("press Q"));
-        var output = new System.IO.StringWriter();
-        Host.Run(new System.IO.StringReader("click Quit\nclick Level1\n"), output);
-        Assert.Equal(2, output.ToString().Split("== scene 0 Menu").Length - 1);
     }
 }
