@@ -64,6 +64,8 @@ public static class Host
                 return "unknown command or name: " + line + "\n";
         }
         for (int i = 0; i < frames && !Engine.QuitRequested; i++) Engine.Frame();
+        // A scene that has just loaded is shown once its scripts have started.
+        if (Time.timeSinceLevelLoad == 0 && !Engine.QuitRequested) Engine.Frame();
         return null;
     }
 

@@ -147,6 +147,7 @@ public class JobTests
         Then("touch Player Pickup1", "touch Player Pickup2", "touch Player Pickup3", "touch Player Exit", "wait 4");
         Assert.Equal(11, Scene);
         Assert.Equal("End", SceneManager.GetActiveScene().name);
+        Assert.InRange(PlayerPrefs.GetFloat("High Score9"), 0.1f, 1);
     }
 
     [Fact]
@@ -226,7 +227,7 @@ public class JobTests
         foreach (var key in new[] { "R", "Joystick1Button4", "Joystick1Button5" })
         {
             Play(Enter(1));
-            Then("axis 1", "press Space", "wait 1", "press " + key);
+            Then("axis 1", "press Space", "wait 1", "axis 0", "press " + key);
             Assert.Equal(0, At("Player").x);
             Assert.Equal(new Vector3(0, -9.8f, 0), Physics.gravity);
             Assert.Equal(1, Scene);
@@ -302,7 +303,7 @@ public class JobTests
         Assert.Equal("Completed in: 0:0.00", Label(1));
         Then("click Reset", "click Times");
         Assert.Equal("Completed in: 10:0.00", Label(10));
-        Then("click Level1", "wait 1", "touch Player Pickup1", "wait 72", "touch Player Exit", "press Escape", "wait 0.1");
+        Then("click Level1", "wait 1", "touch Player Pickup1", "wait 72", "touch Player Exit", "press Escape");
         Assert.Equal("Completed in: 1:12.42", Label(1));
     }
 
@@ -319,7 +320,7 @@ public class JobTests
     public void Job19_LocksHideOnThePreviousBestTimeOrOnU()
     {
         Play(Enter(1));
-        Then("touch Player Pickup1", "touch Player Exit", "press Escape", "wait 0.1");
+        Then("touch Player Pickup1", "touch Player Exit", "press Escape");
         Assert.False(Get<Image>("Level2").enabled);
         Assert.True(Get<Image>("Level3").enabled);
         Then("press U");
@@ -339,7 +340,7 @@ public class JobTests
         Play(Enter(1));
         var kept = new[] { "Music", "Respawn", "Keeper", "Saved" }.Select(Find).ToArray();
         Assert.DoesNotContain(null, kept);
-        Then("press Escape", "click Level2", "wait 1", "press Escape", "wait 0.1");
+        Then("press Escape", "click Level2", "wait 1", "press Escape");
         foreach (var tag in new[] { "Music", "Respawn", "Keeper", "Portal" })
             Assert.Single(GameObject.FindGameObjectsWithTag(tag));
         Assert.Equal(kept, new[] { "Music", "Respawn", "Keeper", "Saved" }.Select(Find));
@@ -362,9 +363,9 @@ public class JobTests
     [Fact]
     public void Rules_ALockStaysWhileThePreviousBestIsZeroOr600()
     {
-        Play("wait 0.1");
+        Play();
         Assert.True(Get<Image>("Level2").enabled);
-        Play("click Reset", "wait 0.1");
+        Play("click Reset");
         Assert.True(Get<Image>("Level2").enabled);
     }
 }
