@@ -38,8 +38,8 @@ public static class Host
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string first = words.ElementAtOrDefault(1), second = words.ElementAtOrDefault(2);
-        float number = 0;
-        bool isNumber = float.TryParse(first, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
+        bool isNumber = float.TryParse(first, NumberStyles.Float, CultureInfo.InvariantCulture, out float number);
+        GameObject one = GameObject.Find(first), other = GameObject.Find(second);
         int frames = 1;
         switch (words.FirstOrDefault())
         {
@@ -54,10 +54,10 @@ public static class Host
             case "wait" when isNumber:
                 frames = (int)Math.Round(number / Engine.Step);
                 break;
-            case "touch" when GameObject.Find(first ?? "") != null && GameObject.Find(second ?? "") != null:
-                Engine.Touch(GameObject.Find(first), GameObject.Find(second));
+            case "touch" when one != null && other != null:
+                Engine.Touch(one, other);
                 break;
-            case "click" when GameObject.Find(first ?? "") is GameObject button && Scenes.Clicks.TryGetValue(button, out var click):
+            case "click" when one != null && Scenes.Clicks.TryGetValue(one, out var click):
                 click();
                 break;
             default:

@@ -29,7 +29,7 @@ namespace UnityEngine
 
         public static bool QuitRequested { get; internal set; }
 
-        /// <summary>Active objects that are not destroyed, in the order they were made.</summary>
+        /// <summary>Active objects, in the order they were made.</summary>
         public static IEnumerable<GameObject> Objects => objects.Where(g => g.activeSelf).ToList();
 
         public static void AddScene(int buildIndex, string name, Action build) => scenes[buildIndex] = (name, build);
@@ -50,7 +50,7 @@ namespace UnityEngine
                     else Send(script, "OnCollisionEnter", new Collision(other));
         }
 
-        static bool TakesContacts(GameObject g, Collider c) => c != null && c.enabled && g.activeSelf && objects.Contains(g);
+        static bool TakesContacts(GameObject g, Collider c) => c != null && c.enabled && g.activeSelf && !g.destroyed;
 
         /// <summary>Starts afresh: no objects, and prefs, gravity, time and input as at launch.</summary>
         public static void Reset()
