@@ -14,7 +14,7 @@ public class JobTests
     static void Play(params string[] commands)
     {
         Host.Start();
-        foreach (var command in commands) Assert.Null(Host.Command(command));
+        Then(commands);
     }
 
     static void Then(params string[] commands)
