@@ -34,11 +34,7 @@ namespace UnityEngine
         public AudioClip lastPlayed;
         public int played;
 
-        public void Play()
-        {
-            played++;
-            lastPlayed = clip;
-        }
+        public void Play() => PlayOneShot(clip);
 
         public void PlayOneShot(AudioClip clip)
         {
