@@ -28,6 +28,9 @@ public class TimeKeeper : MonoBehaviour
         startTime = Time.timeSinceLevelLoad;
         currentScene = SceneManager.GetActiveScene();
         sceneName = currentScene.name;
+        // A level left before its win keeps its partial ScoreN; clearing them here lets a win
+        // copy only this level's time.
+        for (int slot = 0; slot < 10; slot++) PlayerPrefs.SetFloat("Score" + slot, 0);
         
         Debug.Log("Old Highscore0: " + PlayerPrefs.GetFloat("High Score0").ToString("F2"));
         Debug.Log("Old Highscore1: " + PlayerPrefs.GetFloat("High Score1").ToString("F2"));

@@ -180,6 +180,9 @@ public class JobTests
         Then("wait 1");
         Assert.Equal(score, PlayerPrefs.GetFloat("Score0"));
         Assert.Equal(600, PlayerPrefs.GetFloat("High Score1"));
+        Then("wait 4", "press Escape", "click Level3", "wait 1");
+        Then("touch Player Pickup1", "touch Player Pickup2", "touch Player Pickup3", "touch Player Exit");
+        Assert.Equal(600, PlayerPrefs.GetFloat("High Score1"));
     }
 
     [Fact]
