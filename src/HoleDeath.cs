@@ -45,6 +45,6 @@ public class HoleDeath : MonoBehaviour
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
         // LoadScene takes effect only at the end of the frame, so this line still runs and the
         // reloaded level starts with normal downward gravity.
-        Physics.gravity = new Vector3(0, (float)0 - 9.8f, 0);
+        Physics.gravity = new Vector3(0, -9.8f, 0);
     }
 }

@@ -19,7 +19,7 @@ public class levelMenu : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape) || Input.GetKeyDown(KeyCode.Joystick1Button7))
         {
             SceneManager.LoadScene(0);
-            Physics.gravity = new Vector3(0, (float)0 - 9.8f, 0);
+            Physics.gravity = new Vector3(0, -9.8f, 0);
         }
     }
 }

@@ -88,6 +88,6 @@ public class timer : MonoBehaviour
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
         // This runs after the load call, so the reloaded level starts with downward gravity even
         // if it was flipped.
-        Physics.gravity = new Vector3(0, (float) 0 - 9.8f, 0);
+        Physics.gravity = new Vector3(0, -9.8f, 0);
     }
 }
