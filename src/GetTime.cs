@@ -20,18 +20,18 @@ public class GetTime : MonoBehaviour
             Debug.Log("MENU");
             // The value is cast before dividing, so minutes are whole: 75.5 gives "1", and 75.5 %
             // 60 gives "15.50", shown as 1:15.50.
-            string minutes0 = ((int)PlayerPrefs.GetFloat("High Score" + i) / 60).ToString();
-            string seconds0 = (PlayerPrefs.GetFloat("High Score" + i) % 60).ToString("f2");
+            string minutes = ((int)PlayerPrefs.GetFloat("High Score" + i) / 60).ToString();
+            string seconds = (PlayerPrefs.GetFloat("High Score" + i) % 60).ToString("f2");
             Debug.Log("New highscore: " + PlayerPrefs.GetFloat("High Score" + i).ToString("F2"));
-            timerText[i].text = "Completed in: " + minutes0 + ":" + seconds0;
+            timerText[i].text = "Completed in: " + minutes + ":" + seconds;
 
         }
         currentScene = SceneManager.GetActiveScene();
 
-        GameObject[] timer = GameObject.FindGameObjectsWithTag("Keeper");
+        GameObject[] keepers = GameObject.FindGameObjectsWithTag("Keeper");
         // More than one Keeper means an earlier copy survived a scene load, so this one is
         // destroyed.
-        if (timer.Length > 1){
+        if (keepers.Length > 1){
             Destroy(gameObject);
         }
         DontDestroyOnLoad(gameObject);

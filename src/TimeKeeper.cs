@@ -55,61 +55,61 @@ public class TimeKeeper : MonoBehaviour
             if (sceneName == "Shift_Scene_03_V1")
             {
                 // For example, reaching the exit 83.2 s after load leaves 83.2 in Score0.
-                float scoreInt = Time.timeSinceLevelLoad - startTime;
-                PlayerPrefs.SetFloat("Score0", scoreInt);
+                float elapsed = Time.timeSinceLevelLoad - startTime;
+                PlayerPrefs.SetFloat("Score0", elapsed);
             }
 
             if (sceneName == "Scene6")
             {
-                float scoreInt = Time.timeSinceLevelLoad - startTime;
-                PlayerPrefs.SetFloat("Score1", scoreInt);
+                float elapsed = Time.timeSinceLevelLoad - startTime;
+                PlayerPrefs.SetFloat("Score1", elapsed);
             }
 
             if (sceneName == "Scene 4")
             {
-                float scoreInt = Time.timeSinceLevelLoad - startTime;
-                PlayerPrefs.SetFloat("Score2", scoreInt);
+                float elapsed = Time.timeSinceLevelLoad - startTime;
+                PlayerPrefs.SetFloat("Score2", elapsed);
             }
 
             if (sceneName == "Shift_Scene_04_V1")
             {
-                float scoreInt = Time.timeSinceLevelLoad - startTime;
-                PlayerPrefs.SetFloat("Score3", scoreInt);
+                float elapsed = Time.timeSinceLevelLoad - startTime;
+                PlayerPrefs.SetFloat("Score3", elapsed);
             }
 
             if (sceneName == "Scene7")
             {
-                float scoreInt = Time.timeSinceLevelLoad - startTime;
-                PlayerPrefs.SetFloat("Score4", scoreInt);
+                float elapsed = Time.timeSinceLevelLoad - startTime;
+                PlayerPrefs.SetFloat("Score4", elapsed);
             }
             if (sceneName == "Scene 9")
             {
-                float scoreInt = Time.timeSinceLevelLoad - startTime;
-                PlayerPrefs.SetFloat("Score5", scoreInt);
+                float elapsed = Time.timeSinceLevelLoad - startTime;
+                PlayerPrefs.SetFloat("Score5", elapsed);
             }
 
             if (sceneName == "Shift_Scene_9.5_V1")
             {
-                float scoreInt = Time.timeSinceLevelLoad - startTime;
-                PlayerPrefs.SetFloat("Score6", scoreInt);
+                float elapsed = Time.timeSinceLevelLoad - startTime;
+                PlayerPrefs.SetFloat("Score6", elapsed);
             }
 
            if (sceneName == "Shift_Scene_10_V2")
             {
-                float scoreInt = Time.timeSinceLevelLoad - startTime;
-                PlayerPrefs.SetFloat("Score7", scoreInt);
+                float elapsed = Time.timeSinceLevelLoad - startTime;
+                PlayerPrefs.SetFloat("Score7", elapsed);
             }
 
            if (sceneName == "Scene 11_02")
             {
-                float scoreInt = Time.timeSinceLevelLoad - startTime;
-                PlayerPrefs.SetFloat("Score8", scoreInt);
+                float elapsed = Time.timeSinceLevelLoad - startTime;
+                PlayerPrefs.SetFloat("Score8", elapsed);
             }
 
             if (sceneName == "scene8")
             {
-                float scoreInt = Time.timeSinceLevelLoad - startTime;
-                PlayerPrefs.SetFloat("Score9", scoreInt);
+                float elapsed = Time.timeSinceLevelLoad - startTime;
+                PlayerPrefs.SetFloat("Score9", elapsed);
             }
 
         }

@@ -11,9 +11,9 @@ public class dontDestroy : MonoBehaviour
 {
    void Awake () {
     
-     GameObject[] WD = GameObject.FindGameObjectsWithTag ("Music");
+     GameObject[] musicObjects = GameObject.FindGameObjectsWithTag ("Music");
 
-         if (WD.Length > 1) {
+         if (musicObjects.Length > 1) {
              Destroy (gameObject);
          }
          DontDestroyOnLoad (gameObject);

@@ -51,8 +51,8 @@ public class nextLevel : MonoBehaviour
         yield return new WaitForSeconds(waittime);
         // The next level is always the current build index plus one, so scenes must be listed in
         // play order.
-        int nextScene = SceneManager.GetActiveScene().buildIndex;
-        SceneManager.LoadScene(sceneBuildIndex: nextScene + 1);
+        int currentIndex = SceneManager.GetActiveScene().buildIndex;
+        SceneManager.LoadScene(sceneBuildIndex: currentIndex + 1);
         Physics.gravity = new Vector3(0, -9.8f, 0);
     }
 }

@@ -17,10 +17,10 @@ public class saveText : MonoBehaviour
     void Start()
     {
 
-        GameObject[] WD = GameObject.FindGameObjectsWithTag("Portal");
+        GameObject[] portalObjects = GameObject.FindGameObjectsWithTag("Portal");
 
         // A second Portal-tagged object means a copy already persisted, so this one is removed.
-        if (WD.Length > 1)
+        if (portalObjects.Length > 1)
         {
             Destroy(gameObject);
         }

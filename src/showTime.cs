@@ -33,10 +33,10 @@ public class showTime : MonoBehaviour
 
             // The cast comes before dividing, so minutes are whole: 125.3 gives 2, and 125.3 % 60
             // gives "5.30", shown as 2:5.30.
-            string minutes0 = ((int)PlayerPrefs.GetFloat("High Score" + i) / 60).ToString();
-            string seconds0 = (PlayerPrefs.GetFloat("High Score" + i) % 60).ToString("f2");
+            string minutes = ((int)PlayerPrefs.GetFloat("High Score" + i) / 60).ToString();
+            string seconds = (PlayerPrefs.GetFloat("High Score" + i) % 60).ToString("f2");
             Debug.Log("New highscore: " + PlayerPrefs.GetFloat("High Score" + i).ToString("F2"));
-            timerText[i].text = "Completed in: " + minutes0 + ":" + seconds0;
+            timerText[i].text = "Completed in: " + minutes + ":" + seconds;
 
         }
     }
