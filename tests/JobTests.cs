@@ -1,4 +1,4 @@
-// One test a job (DESIGN's list), played through the example's scenes and the stand-in's frames,
+// One test a job of the game, played through the example's scenes and the stand-in's frames,
 // then the rules that the jobs rest on. The stand-in is static, so tests run one at a time.
 using System.Linq;
 using UnityEngine;
@@ -31,7 +31,7 @@ public class JobTests
     static string Label(int slot) => Get<Text>("Time" + slot).text;
 
     [Fact]
-    public void Job01_HorizontalAxisPushesThePlayerSideways()
+    public void HorizontalAxisPushesThePlayerSideways()
     {
         Play(Enter(1));
         Then("axis -1", "wait 1");
@@ -40,7 +40,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_SpaceAndPadZeroFlipGravityWithSoundAndIndicators()
+    public void SpaceAndPadZeroFlipGravityWithSoundAndIndicators()
     {
         Play(Enter(1));
         Then("press Space");
@@ -54,7 +54,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_SidewaysGravityStartsAtMinusXAndFlipsWithX()
+    public void SidewaysGravityStartsAtMinusXAndFlipsWithX()
     {
         Play(Enter(3));
         Assert.Equal(new Vector3(-9.8f, 0, 0), Physics.gravity);
@@ -65,7 +65,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_LayerShiftMovesDepthWithASoundEachWayAndTheMaterialFollows()
+    public void LayerShiftMovesDepthWithASoundEachWayAndTheMaterialFollows()
     {
         Play(Enter(1));
         var sound = Get<AudioSource>("Player");
@@ -80,7 +80,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_OnePickupOpensTheExitAtOnce()
+    public void OnePickupOpensTheExitAtOnce()
     {
         Play(Enter(1));
         Then("touch Player Exit");
@@ -92,7 +92,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_PickupsGrowTheEffectAndOpenTheExitGreenAtTheTotal()
+    public void PickupsGrowTheEffectAndOpenTheExitGreenAtTheTotal()
     {
         Play(Enter(4));
         var effect = Get<ParticleSystem>("Exit");
@@ -107,7 +107,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_PickupsEndLayerShiftingAndPinTheMarkers()
+    public void PickupsEndLayerShiftingAndPinTheMarkers()
     {
         Play(Enter(2));
         Then("touch Player Pickup1", "press Z");
@@ -121,7 +121,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_TheExitWinsFreezesControlsAndLoadsTheNextLevel()
+    public void TheExitWinsFreezesControlsAndLoadsTheNextLevel()
     {
         Play(Enter(1));
         Then("press Space", "axis 1", "wait 0.2", "touch Player Pickup1", "touch Player Exit");
@@ -141,7 +141,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_TheLastExitLoadsTheEndScene()
+    public void TheLastExitLoadsTheEndScene()
     {
         Play(Enter(10));
         Then("touch Player Pickup1", "touch Player Pickup2", "touch Player Pickup3", "touch Player Exit", "wait 4");
@@ -151,7 +151,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_CountdownShowsTheLastSecondsBigThenTryAgainAndReloads()
+    public void CountdownShowsTheLastSecondsBigThenTryAgainAndReloads()
     {
         Play(Enter(1));
         Assert.Equal("1:29.58", Get<Text>("Timer").text);
@@ -170,7 +170,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_TheLevelTimeBecomesTheBestTimeOnAWin()
+    public void TheLevelTimeBecomesTheBestTimeOnAWin()
     {
         Play(Enter(1));
         Then("wait 1", "touch Player Pickup1", "touch Player Exit");
@@ -186,7 +186,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_HoleKillsAndReloadsAndRemovesDummies()
+    public void HoleKillsAndReloadsAndRemovesDummies()
     {
         Play(Enter(1));
         Then("touch Dummy Hole");
@@ -201,7 +201,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_SpikeAndKillerRemoveThePlayer()
+    public void SpikeAndKillerRemoveThePlayer()
     {
         Play(Enter(1));
         Then("touch Player Spike");
@@ -213,7 +213,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_TheWallGoesTwoSecondsAfterATouchAndDummiesGoAtAPortal()
+    public void TheWallGoesTwoSecondsAfterATouchAndDummiesGoAtAPortal()
     {
         Play(Enter(1));
         Then("touch Player Wall", "wait 1.9");
@@ -225,7 +225,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_RAndPadFourAndFiveRestartTheLevel()
+    public void RAndPadFourAndFiveRestartTheLevel()
     {
         foreach (var key in new[] { "R", "Joystick1Button4", "Joystick1Button5" })
         {
@@ -238,7 +238,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_EscapeReturnsToTheMenuAndSavedShowsUntilOK()
+    public void EscapeReturnsToTheMenuAndSavedShowsUntilOK()
     {
         Play(Enter(1));
         Then("press Space", "press Escape");
@@ -254,7 +254,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_PlatformsRotatorsDummiesAndMagnetsMove()
+    public void PlatformsRotatorsDummiesAndMagnetsMove()
     {
         Play(Enter(4));
         Assert.Equal(-2.16f, At("Platform").x, 2);
@@ -271,7 +271,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15_CameraKeepsItsOffsetAndFacesThePlayerAndTheLabelNeverTurns()
+    public void CameraKeepsItsOffsetAndFacesThePlayerAndTheLabelNeverTurns()
     {
         Play(Enter(1));
         Find("Label").transform.Rotate(new Vector3(0, 0, 30));
@@ -285,7 +285,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job16_LevelButtonsLoadAfterADelayWithGravityResetPlayAndQuit()
+    public void LevelButtonsLoadAfterADelayWithGravityResetPlayAndQuit()
     {
         Play("click Level6", "wait 0.5");
         Assert.Equal(0, Scene);
@@ -300,7 +300,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job17_BestTimeLabelsOnStartAndOnClick()
+    public void BestTimeLabelsOnStartAndOnClick()
     {
         Play();
         Assert.Equal("Completed in: 0:0.00", Label(1));
@@ -311,7 +311,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job18_ResetSetsEveryBestTimeTo600AndDropsScores()
+    public void ResetSetsEveryBestTimeTo600AndDropsScores()
     {
         Play(Enter(1));
         Then("touch Player Pickup1", "touch Player Exit", "press Escape", "click Reset");
@@ -320,7 +320,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job19_LocksHideOnThePreviousBestTimeOrOnU()
+    public void LocksHideOnThePreviousBestTimeOrOnU()
     {
         Play(Enter(1));
         Then("touch Player Pickup1", "touch Player Exit", "press Escape");
@@ -331,14 +331,14 @@ public class JobTests
     }
 
     [Fact]
-    public void Job20_PadNavigationStartsOnLevel1()
+    public void PadNavigationStartsOnLevel1()
     {
         Play();
         Assert.Same(Find("Level1"), Get<EventSystem>("EventSystem").firstSelectedGameObject);
     }
 
     [Fact]
-    public void Job21_KeptObjectsStayOneCopyAcrossLoads()
+    public void KeptObjectsStayOneCopyAcrossLoads()
     {
         Play(Enter(1));
         var kept = new[] { "Music", "Respawn", "Keeper", "Saved" }.Select(Find).ToArray();
